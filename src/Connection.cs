@@ -153,10 +153,8 @@ class Connection
         try
         {
             con = openconnection();
-            // Closing the connection right after ExecuteReader leaves the returned reader unusable
-            // for reading rows.
-            rd = new SqlCeCommand(Query, con).ExecuteReader();
-            con.Close();
+            // The connection stays open for the reader and closes when the reader is closed.
+            rd = new SqlCeCommand(Query, con).ExecuteReader(CommandBehavior.CloseConnection);
         }
         catch (Exception)
         {

@@ -477,8 +477,8 @@ namespace CyveLix
                 connection con = new connection();
                 string sql = "Select * from tblScans order By ID";
                 // Unlike GetClientScans there is no try block here, so any read or cast exception
-                // reaches the caller. Measurements are read as double, and is_Uploaded is filled
-                // as well.
+                // reaches the caller. Measurements are read as float, as GetClientScans reads
+                // them, and is_Uploaded is filled as well.
                 List<clsScans> List = (from c in con.GetData(sql).AsEnumerable()
                                        select new clsScans()
                                        {
@@ -488,35 +488,35 @@ namespace CyveLix
                                            _ScanID = c.Field<Int64>("ScanID"),
                                            _ScanNo = c.Field<string>("ScanNo"),
 
-                                           _L_TotalPressure = c.Field<double>("L_TotalPressure"),
-                                           _R_TotalPressure = c.Field<double>("R_TotalPressure"),
-                                           _L_Forefoot = c.Field<double>("L_Forefoot"),
-                                           _R_Forefoot = c.Field<double>("R_Forefoot"),
-                                           _L_Heel = c.Field<double>("L_Heel"),
-                                           _R_Heel = c.Field<double>("R_Heel"),
-                                           _L_Arch = c.Field<double>("L_Arch"),
-                                           _R_Arch = c.Field<double>("R_Arch"),
+                                           _L_TotalPressure = c.Field<float>("L_TotalPressure"),
+                                           _R_TotalPressure = c.Field<float>("R_TotalPressure"),
+                                           _L_Forefoot = c.Field<float>("L_Forefoot"),
+                                           _R_Forefoot = c.Field<float>("R_Forefoot"),
+                                           _L_Heel = c.Field<float>("L_Heel"),
+                                           _R_Heel = c.Field<float>("R_Heel"),
+                                           _L_Arch = c.Field<float>("L_Arch"),
+                                           _R_Arch = c.Field<float>("R_Arch"),
                                            _L_ArchType = c.Field<string>("L_ArchType"),
                                            _R_ArchType = c.Field<string>("R_ArchType"),
 
-                                           _L_Length = c.Field<double>("L_Length"),
-                                           _R_Length = c.Field<double>("R_Length"),
-                                           _L_Width = c.Field<double>("L_Width"),
-                                           _R_Width = c.Field<double>("R_Width"),
+                                           _L_Length = c.Field<float>("L_Length"),
+                                           _R_Length = c.Field<float>("R_Length"),
+                                           _L_Width = c.Field<float>("L_Width"),
+                                           _R_Width = c.Field<float>("R_Width"),
                                            _L_Foottype = c.Field<string>("L_Foottype"),
                                            _R_Foottype = c.Field<string>("R_Foottype"),
 
-                                           _L_Shoesize = c.Field<double>("L_Shoesize"),
-                                           _R_Shoesize = c.Field<double>("R_Shoesize"),
+                                           _L_Shoesize = c.Field<float>("L_Shoesize"),
+                                           _R_Shoesize = c.Field<float>("R_Shoesize"),
                                            _L_Lateraljoint = c.Field<string>("L_Lateraljoint"),
                                            _R_Lateraljoint = c.Field<string>("R_Lateraljoint"),
-                                           _L_Medialjoint = c.Field<double>("L_Medialjoint"),
-                                           _R_Medialjoint = c.Field<double>("R_Medialjoint"),
-                                           _Foot_Height = c.Field<double>("Foot_Height"),
-                                           _Foot_Width = c.Field<double>("Foot_Width"),
+                                           _L_Medialjoint = c.Field<float>("L_Medialjoint"),
+                                           _R_Medialjoint = c.Field<float>("R_Medialjoint"),
+                                           _Foot_Height = c.Field<float>("FootHeight"),
+                                           _Foot_Width = c.Field<float>("FootWidth"),
 
                                            _Is_Diabetic = c.Field<string>("Is_Diabetic"),
-                                           _RecmModel = c.Field<string>("c_RecmModel"),
+                                           _RecmModel = c.Field<string>("RecommendedModel"),
                                            _is_Uploaded = c.Field<string>("is_Uploaded"),
                                            _ScanDate = c.Field<DateTime>("ScanDate"),
                                            _ScanStatus = c.Field<string>("ScanStatus"),

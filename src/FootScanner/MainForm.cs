@@ -372,8 +372,7 @@ namespace FootScanner
             InitializeComponent();
             scanFootToolStripMenuItem1.Enabled = false;
             // The upload loop runs on its own foreground thread that never gets IsBackground set.
-            // If Upload_Scans_async does not return, it keeps the process alive after the form
-            // closes.
+            // Upload_Scans_async returns once the form is closed, so the process can end.
             thr = new Thread(new ThreadStart(Upload_Scans_async));
             thr.Start();
             rescanFootToolStripMenuItem1.Enabled = false;
@@ -699,6 +698,305 @@ namespace FootScanner
                 isCaliberateClicked = false;
                 isScanClicked = false;
                 nTotalImgCount = 1;
+            }
+        }
+
+        /// <summary>
+        /// Lists the video input devices, opens the chosen one (the first by default) and starts
+        /// it. With no camera, SelectedIndex throws and btn_connect_Click keeps "Connect".
+        /// </summary>
+        private void camera_start()
+        {
+            webcam = new FilterInfoCollection(FilterCategory.VideoInputDevice);
+            if (installedCamera.Items.Count != webcam.Count)
+            {
+                installedCamera.Items.Clear();
+                foreach (FilterInfo info in webcam)
+                    installedCamera.Items.Add(info.Name);
+            }
+            if (installedCamera.SelectedIndex < 0)
+                installedCamera.SelectedIndex = 0;
+            cam = new VideoCaptureDevice(webcam[installedCamera.SelectedIndex].MonikerString);
+            cam.NewFrame += new NewFrameEventHandler(cam_NewFrame);
+            cam.Start();
+        }
+
+        /// <summary>
+        /// Runs on the camera's thread. While a scan is on, the frame is saved into Infile as
+        /// nTotalImgCount.jpg, footprocessing() turns it into the heat map, and the heat map is
+        /// shown; otherwise the frame is shown, unless the scan's heat map is on screen (a frame
+        /// was counted since Scan, Rescan or Disconnect reset the count to 1).
+        /// Files go through streams, since GDI+ file calls don't map backslashed paths on Mono.
+        /// </summary>
+        private void cam_NewFrame(object sender, NewFrameEventArgs eventArgs)
+        {
+            Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
+            MethodInvoker show = delegate
+            {
+                if (nTotalImgCount > 1) return;
+                Image old = picture_box_First_form.Image;
+                picture_box_First_form.Image = frame;
+                if (old != null) old.Dispose();
+            };
+            if (isScanClicked)
+            {
+                isScanClicked = false;
+                using (FileStream fs = File.Create(inPath + nTotalImgCount + ".jpg"))
+                    frame.Save(fs, ImageFormat.Jpeg);
+                nTotalImgCount++;
+                footprocessing();
+                using (FileStream fs = File.OpenRead(imgPath))
+                using (Image heatMap = Image.FromStream(fs))
+                    frame = new Bitmap(heatMap);
+                show = delegate
+                {
+                    picture_box_First_form.Image = frame;
+                    picload.Visible = false;
+                    rescanFootToolStripMenuItem1.Enabled = true;
+                    rescanFootToolStripMenuItem1.ForeColor = System.Drawing.Color.DeepPink;
+                };
+            }
+            try
+            {
+                BeginInvoke(show);
+            }
+            catch (InvalidOperationException)
+            {
+                // The window is closing; the frame has nowhere to go.
+            }
+        }
+
+        /// <summary>
+        /// Clears the customer's fields: text boxes emptied, combo boxes on their first entry.
+        /// </summary>
+        private void empty_ClientData()
+        {
+            txt_fName.Text = "";
+            txt_Sname.Text = "";
+            txt_mobile.Text = "";
+            txt_email.Text = "";
+            txtSRNo.Text = "";
+            txtInstructions.Text = "";
+            cb_Sex.SelectedIndex = 0;
+            cb_country.SelectedIndex = 0;
+            cb_City.Text = "Select";
+            cbo_LeftFootFit.SelectedIndex = 0;
+            cbo_RightFootFit.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Clears the on-image dimension markers and flags and repaints the picture. sender is
+        /// not used: empty_PixelData passes a string.
+        /// </summary>
+        private void btn_dimension_Sub_Click(object sender, EventArgs e)
+        {
+            m_mark_Start_Vert = m_mark_End_Vert = m_mark_Start_Horz = m_mark_End_Horz = m_mark_C = new Rectangle(0, 0, 0, 0);
+            m_mark_D1 = m_mark_D2 = m_mark_D3 = m_mark_D4 = m_mark_D5 = m_mark_D6 = m_mark_D7 = m_mark_D8 = new Rectangle(0, 0, 0, 0);
+            m_mark_D9 = m_mark_D10 = m_mark_D11 = m_mark_D12 = m_mark_D13 = m_mark_D14 = m_mark_D15 = m_mark_D16 = new Rectangle(0, 0, 0, 0);
+            dim_Click = false;
+            mb_start_marked = false;
+            sub_horz = false;
+            sub_Vert = false;
+            picture_box_First_form.Invalidate();
+        }
+
+        private void cb_country_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            fill_State();
+        }
+
+        private void cb_state_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            fill_City();
+        }
+
+        /// <summary>
+        /// A combo box's choice, or "" while it stands on its "Select" entry.
+        /// </summary>
+        private static string ComboValue(ComboBox cb)
+        {
+            return cb.SelectedIndex > 0 ? cb.Text : "";
+        }
+
+        private static void SetCombo(ComboBox cb, string value)
+        {
+            cb.SelectedIndex = Math.Max(0, cb.FindStringExact(value ?? ""));
+        }
+
+        /// <summary>
+        /// Saves the customer and a new scan, or, for a scan opened from the search window
+        /// (per_id set), updates that scan. Either way it waits for the upload as "Pending".
+        /// </summary>
+        private void saveDataToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                clsScans scan = per_id != 0 ? clsScans.GetList.Find(c => c.ID == per_id) : null;
+                if (scan == null)
+                {
+                    clsCustomer customer = new clsCustomer();
+                    customer.CustomerID = customer.getMaxID();
+                    customer.CustName = txt_fName.Text;
+                    customer.CustLastName = txt_Sname.Text;
+                    customer.CustMobile = txt_mobile.Text;
+                    customer.CustCity = cb_City.Text == "Select" ? "" : cb_City.Text;
+                    customer.CustEmail = txt_email.Text;
+                    customer.insert_Data();
+                    scan = new clsScans();
+                    scan.ScanID = scan.getMaxID();
+                    scan.CustomerID = customer.CustomerID;
+                }
+                scan.L_TotalPressure = txt_leftTotel.Text;
+                scan.L_Forefoot = txt_leftMetatarsal.Text;
+                scan.L_Heel = txt_leftHeel.Text;
+                scan.L_Arch = txt_leftPersantage.Text;
+                scan.L_ArchType = ComboValue(cb_leftType);
+                scan.L_Length = txt_leftFootLenght.Text;
+                scan.L_Width = txt_leftFootWidth.Text;
+                scan.L_Foottype = ComboValue(cb_leftFoottype);
+                scan.L_Shoesize = txt_leftShoeSize.Text;
+                scan.R_TotalPressure = txt_rightTotel.Text;
+                scan.R_Forefoot = txt_rightMetatarsal.Text;
+                scan.R_Heel = txt_rightHeel.Text;
+                scan.R_Arch = txt_rightPersantage.Text;
+                scan.R_ArchType = ComboValue(cb_rightType);
+                scan.R_Length = txt_rightFootLenght.Text;
+                scan.R_Width = txt_rightFootWidth.Text;
+                scan.R_Foottype = ComboValue(cb_rightFoottype);
+                scan.R_Shoesize = txt_rightShoeSize.Text;
+                scan.Is_Diabetic = ComboValue(cb_Diabetic);
+                scan.SalesManNo = txtSRNo.Text;
+                scan.instruction = txtInstructions.Text;
+                scan.ScanDate = txt_date.Value;
+                scan.ScanStatus = "Pending";
+                scan.is_Uploaded = "N";
+                if (scan.ID != 0)
+                    scan.update_Data();
+                else
+                    scan.insert_Data();
+                MessageBox.Show("Data Saved Successfully");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void editDataToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SearchClient search = new SearchClient(this);
+            search.Show();
+            this.Hide();
+        }
+
+        /// <summary>
+        /// Shows the scan whose id is per_id, and its customer, in the main window: the reverse
+        /// of Save. Save then updates that scan.
+        /// </summary>
+        public void uploadData()
+        {
+            clsScans scan = clsScans.GetList.Find(c => c.ID == per_id);
+            if (scan == null)
+                return;
+            clsCustomer customer = clsCustomer.GetList.Find(c => c.CustomerID == scan.CustomerID);
+            if (customer != null)
+            {
+                txt_fName.Text = customer.CustName;
+                txt_Sname.Text = customer.CustLastName;
+                txt_mobile.Text = customer.CustMobile;
+                txt_email.Text = customer.CustEmail;
+                cb_City.Text = customer.CustCity == "" ? "Select" : customer.CustCity;
+            }
+            txt_leftTotel.Text = scan.L_TotalPressure;
+            txt_leftMetatarsal.Text = scan.L_Forefoot;
+            txt_leftHeel.Text = scan.L_Heel;
+            txt_leftPersantage.Text = scan.L_Arch;
+            SetCombo(cb_leftType, scan.L_ArchType);
+            txt_leftFootLenght.Text = scan.L_Length;
+            txt_leftFootWidth.Text = scan.L_Width;
+            SetCombo(cb_leftFoottype, scan.L_Foottype);
+            txt_leftShoeSize.Text = scan.L_Shoesize;
+            txt_rightTotel.Text = scan.R_TotalPressure;
+            txt_rightMetatarsal.Text = scan.R_Forefoot;
+            txt_rightHeel.Text = scan.R_Heel;
+            txt_rightPersantage.Text = scan.R_Arch;
+            SetCombo(cb_rightType, scan.R_ArchType);
+            txt_rightFootLenght.Text = scan.R_Length;
+            txt_rightFootWidth.Text = scan.R_Width;
+            SetCombo(cb_rightFoottype, scan.R_Foottype);
+            txt_rightShoeSize.Text = scan.R_Shoesize;
+            SetCombo(cb_Diabetic, scan.Is_Diabetic);
+            txtSRNo.Text = scan.SalesManNo;
+            txtInstructions.Text = scan.instruction;
+            txt_date.Value = scan.ScanDate;
+            saveDataToolStripMenuItem.Enabled = true;
+        }
+
+        /// <summary>
+        /// The upload thread: while the window is open and Online is on, copies each local scan
+        /// not yet uploaded to the central server and marks it uploaded, then looks again a few
+        /// seconds later. A failed round (a server that is down) is tried again the next round.
+        /// </summary>
+        private void Upload_Scans_async()
+        {
+            while (!IsDisposed)
+            {
+                if (rbn_online.Checked)
+                {
+                    try
+                    {
+                        var configs = clsConfigs.GetList;
+                        string clientID = configs.Count > 0 ? configs[0].clientID : "";
+                        foreach (clsScans scan in clsScans.GetList.FindAll(c => c.is_Uploaded != "Y"))
+                        {
+                            CyveLix.clsScans central = new CyveLix.clsScans();
+                            central.ScanID = central.getMaxID();
+                            central.ClientID = clientID;
+                            central.CustomerNo = scan.CustomerID.ToString();
+                            central.ScanNo = scan.ScanNo;
+                            central.DocID = scan.DocID;
+                            central.L_TotalPressure = scan.L_TotalPressure;
+                            central.R_TotalPressure = scan.R_TotalPressure;
+                            central.L_Forefoot = scan.L_Forefoot;
+                            central.R_Forefoot = scan.R_Forefoot;
+                            central.L_Heel = scan.L_Heel;
+                            central.R_Heel = scan.R_Heel;
+                            central.L_Arch = scan.L_Arch;
+                            central.R_Arch = scan.R_Arch;
+                            central.L_ArchType = scan.L_ArchType;
+                            central.R_ArchType = scan.R_ArchType;
+                            central.L_Length = scan.L_Length;
+                            central.R_Length = scan.R_Length;
+                            central.L_Width = scan.L_Width;
+                            central.R_Width = scan.R_Width;
+                            central.L_Foottype = scan.L_Foottype;
+                            central.R_Foottype = scan.R_Foottype;
+                            central.L_Shoesize = scan.L_Shoesize;
+                            central.R_Shoesize = scan.R_Shoesize;
+                            central.L_Lateraljoint = scan.L_Lateraljoint;
+                            central.R_Lateraljoint = scan.R_Lateraljoint;
+                            central.L_Medialjoint = scan.L_Medialjoint;
+                            central.R_Medialjoint = scan.R_Medialjoint;
+                            central.Foot_Height = scan.Foot_Height;
+                            central.Foot_Width = scan.Foot_Width;
+                            central.Is_Diabetic = scan.Is_Diabetic;
+                            central.RecmModel = scan.RecmModel;
+                            central.ScanDate = scan.ScanDate;
+                            central.ScanStatus = scan.ScanStatus;
+                            central.SalesManNo = scan.SalesManNo;
+                            central.instruction = scan.instruction;
+                            central.insert_Data();
+                            scan.is_Uploaded = "Y";
+                            scan.update_Data();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        new Connection().writelogs("Upload: " + ex.Message);
+                    }
+                }
+                for (int i = 0; i < 30 && !IsDisposed; i++)
+                    Thread.Sleep(100);
             }
         }
     }
