@@ -89,9 +89,11 @@ namespace FootScanner.Tests
             Assert.True(Control<ToolStripMenuItem>("calibrateScannerToolStripMenuItem1").Enabled);
 
             Control<TextBox>("txt_fName").Text = "Old customer";
+            form.per_id = 5;
             Ui.Answer("OK", "OK");
             Click("calibrateScannerToolStripMenuItem1");
             Assert.Equal("", Control<TextBox>("txt_fName").Text);
+            Assert.Equal(0, form.per_id);
             Assert.True(Directory.Exists(infile) && Directory.Exists(outfile));
             Assert.True(Control<ToolStripMenuItem>("scanFootToolStripMenuItem1").Enabled);
 

@@ -485,6 +485,8 @@ namespace FootScanner
         {
             try
             {
+                // A new calibration starts a new scan, no longer the one opened for editing.
+                per_id = 0;
                 empty_PixelData();
                 picture_box_First_form.Image = null;
                 empty_ClientData();

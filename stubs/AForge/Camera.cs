@@ -56,19 +56,14 @@ namespace AForge.Video.DirectShow
         private Thread _thread;
         private volatile bool _running;
 
+        /// <summary>
+        /// The stand-in has one camera, so the moniker picks nothing.
+        /// </summary>
         public VideoCaptureDevice(string deviceMoniker)
         {
-            Source = deviceMoniker;
         }
-
-        public string Source { get; private set; }
 
         public event NewFrameEventHandler NewFrame;
-
-        public bool IsRunning
-        {
-            get { return _running; }
-        }
 
         public void Start()
         {

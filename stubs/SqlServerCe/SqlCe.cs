@@ -131,12 +131,6 @@ namespace System.Data.SqlServerCe
             Parameters = new SqlCeParameterCollection(_inner);
         }
 
-        public string CommandText
-        {
-            get { return _inner.CommandText; }
-            set { _inner.CommandText = value; }
-        }
-
         public SqlCeParameterCollection Parameters { get; private set; }
 
         private SqliteCommand Ready()
