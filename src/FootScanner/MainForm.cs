@@ -732,10 +732,11 @@ namespace FootScanner
         /// </summary>
         private void cam_NewFrame(object sender, NewFrameEventArgs eventArgs)
         {
+            if (!isScanClicked && nTotalImgCount > 1) return;
             Bitmap frame = (Bitmap)eventArgs.Frame.Clone();
             MethodInvoker show = delegate
             {
-                if (nTotalImgCount > 1) return;
+                if (nTotalImgCount > 1) { frame.Dispose(); return; }
                 Image old = picture_box_First_form.Image;
                 picture_box_First_form.Image = frame;
                 if (old != null) old.Dispose();
@@ -747,6 +748,7 @@ namespace FootScanner
                     frame.Save(fs, ImageFormat.Jpeg);
                 nTotalImgCount++;
                 footprocessing();
+                frame.Dispose();
                 using (FileStream fs = File.OpenRead(imgPath))
                 using (Image heatMap = Image.FromStream(fs))
                     frame = new Bitmap(heatMap);

@@ -53,7 +53,6 @@ namespace AForge.Video.DirectShow
 
     public class VideoCaptureDevice
     {
-        private Thread _thread;
         private volatile bool _running;
 
         /// <summary>
@@ -69,8 +68,7 @@ namespace AForge.Video.DirectShow
         {
             if (_running) return;
             _running = true;
-            _thread = new Thread(Run) { IsBackground = true, Name = "Stand-in camera" };
-            _thread.Start();
+            new Thread(Run) { IsBackground = true, Name = "Stand-in camera" }.Start();
         }
 
         /// <summary>
@@ -79,7 +77,6 @@ namespace AForge.Video.DirectShow
         public void Stop()
         {
             _running = false;
-            _thread = null;
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace System.Data.SqlServerCe
     public class SqlCeConnection : IDisposable
     {
         private string _connectionString = "";
-        internal SqliteConnection Inner;
+        private SqliteConnection Inner;
 
         public SqlCeConnection() { }
 
@@ -119,7 +119,7 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    public class SqlCeCommand : IDisposable
+    public class SqlCeCommand
     {
         private readonly SqliteCommand _inner;
         private readonly SqlCeConnection _connection;
@@ -161,11 +161,6 @@ namespace System.Data.SqlServerCe
         {
             using (var reader = ExecuteReader())
                 return reader.Read() ? reader.GetValue(0) : null;
-        }
-
-        public void Dispose()
-        {
-            _inner.Dispose();
         }
     }
 
