@@ -77,9 +77,8 @@ class Connection
     {
         try
         {
-            // This reads the whole file and then rewrites it. If conn.txt does not exist yet,
-            // ReadAllText throws and the message is silently lost.
-            System.IO.File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt") + "\n" + log);
+            // This adds the message to the end of conn.txt, which the first message creates.
+            System.IO.File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", "\n" + log);
         }
         catch (Exception)
         {
@@ -158,7 +157,9 @@ class Connection
         }
         catch (Exception)
         {
-            return rd;
+            // The failure reaches the caller, never a reader left from an earlier call.
+            con.Close();
+            throw;
         }
         // When rd is null the method calls itself again with no limit on the number of retries.
         if (rd == null)
@@ -172,9 +173,16 @@ class Connection
         con = openconnection();
         rd = new SqlCeCommand(Query, con);
         // This cast throws unless the query returns an Int32 scalar; a null result also throws.
-        // The connection is left open here.
-        int result = (int)rd.ExecuteScalar();
-        return result;
+        // Either way the connection is closed again.
+        try
+        {
+            int result = (int)rd.ExecuteScalar();
+            return result;
+        }
+        finally
+        {
+            con.Close();
+        }
     }
 
     public DataSet GetDataset(string Query, string table) 
@@ -182,8 +190,14 @@ class Connection
         DataSet ds=new DataSet();
         con = openconnection();
         da = new SqlCeDataAdapter(Query, con);
-        da.Fill(ds, table);
-        con.Close();
+        try
+        {
+            da.Fill(ds, table);
+        }
+        finally
+        {
+            con.Close();
+        }
         return ds;
     }
 }

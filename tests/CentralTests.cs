@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
@@ -29,7 +30,7 @@ namespace FootScanner.Tests
             scan.RecmModel = "Comfort";
             scan.instruction = "Don't rush";
             scan.ScanDate = new DateTime(2026, 12, 13);
-            scan.insert_Data();
+            Culture.German(scan.insert_Data);
             Assert.Equal(next + 1, new CyveLix.clsScans().getMaxID());
 
             var saved = Assert.Single(CyveLix.clsScans.GetClientScans(client));
@@ -39,7 +40,7 @@ namespace FootScanner.Tests
             Assert.Equal("25.5", CyveLix.clsScans.GetList.Single(s => s.ID == saved.ID).L_Length);
 
             saved.ScanStatus = "Done";
-            saved.update_Data();
+            Culture.German(saved.update_Data);
             Assert.Equal("Done", Assert.Single(CyveLix.clsScans.GetClientScans(client)).ScanStatus);
             saved.delete_Data();
             Assert.Empty(CyveLix.clsScans.GetClientScans(client));
@@ -82,11 +83,20 @@ namespace FootScanner.Tests
             var rows = con.GetData("Select * from tblCountry where CountryName = @name", new TechParameter("@name", client));
             Assert.Equal("1", Assert.Single(rows.Rows.Cast<System.Data.DataRow>())["CountryCode"]);
             Assert.True(con.isExists("Select * from tblCountry where CountryName = '" + client + "'"));
+            Assert.True(con.Execute("UPDATE tblCountry SET CountryCode = @code where CountryName = @name", new TechParameter("@code", null), new TechParameter("@name", client)));
+            Assert.Equal(DBNull.Value, con.GetData("Select CountryCode from tblCountry where CountryName = @name", new TechParameter("@name", client)).Rows[0][0]);
             Assert.True(con.Execute("DELETE FROM tblCountry where CountryName = '" + client + "'"));
             Assert.False(con.isExists("Select * from tblCountry where CountryName = '" + client + "'"));
 
+            Action closed = () => Assert.Equal(ConnectionState.Closed, con.GetCon().State);
             Assert.False(con.Execute("DELETE FROM tblNothing"));
+            closed();
+            Assert.False(con.Execute("DELETE FROM tblNothing where id = @id", new TechParameter("@id", 1)));
+            closed();
             Assert.Throws<SqlException>(() => con.getDatatable("Select * from tblNothing"));
+            closed();
+            Assert.Throws<SqlException>(() => con.GetData("Select * from tblNothing"));
+            closed();
             Assert.True(con.close());
             Assert.Equal("2026-12-13 09:05:00", new TechParameter("@d", new DateTime(2026, 12, 13, 9, 5, 0)).Value);
             Assert.Equal("0", new TechParameter("@b", false).Value);
@@ -142,6 +152,7 @@ namespace FootScanner.Tests
                     Ui.Get<RadioButton>(form, "rbn_online").Checked = true;
                     Ui.Until(() => false, 4000);
                     Assert.Equal("N", clsScans.GetList[0].is_Uploaded);
+                    Assert.ThrowsAny<Exception>(() => CyveLix.clsScans.GetClientScans(client));
                     Assert.True(Ui.Get<System.Threading.Thread>(form, "thr").IsAlive);
                 }
                 finally

@@ -66,7 +66,7 @@ namespace FootScanner.Tests
             scan.ScanDate = new DateTime(2026, 12, 13);
             scan.ScanStatus = "Pending";
             scan.is_Uploaded = "N";
-            scan.insert_Data();
+            Culture.German(scan.insert_Data);
             Assert.Equal(42, new clsScans().getMaxID());
 
             var saved = Assert.Single(clsScans.GetList);
@@ -79,11 +79,11 @@ namespace FootScanner.Tests
             Assert.Equal(new DateTime(2026, 12, 13), saved.ScanDate);
 
             saved.is_Uploaded = "Y";
-            saved.R_Length = "26";
-            saved.update_Data();
+            saved.R_Length = "26.5";
+            Culture.German(saved.update_Data);
             var updated = Assert.Single(clsScans.GetList);
             Assert.Equal("Y", updated.is_Uploaded);
-            Assert.Equal("26", updated.R_Length);
+            Assert.Equal("26.5", updated.R_Length);
 
             updated.delete_Data();
             Assert.Empty(clsScans.GetList);

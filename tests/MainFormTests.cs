@@ -159,7 +159,9 @@ namespace FootScanner.Tests
             Assert.Equal("98765", grid.Rows[1].Cells["Mobile"].Value);
             Assert.Equal("asha@example.com", grid.Rows[1].Cells["Email"].Value);
 
-            grid.CurrentCell = grid.Rows[1].Cells[10];
+            grid.CurrentCell = grid.Rows[0].Cells[10];
+            Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(10, -1));
+            Assert.False(form.Visible);
             Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(10, 1));
             Assert.True(form.Visible);
             Assert.Equal("Asha", Control<TextBox>("txt_fName").Text);
@@ -173,7 +175,7 @@ namespace FootScanner.Tests
             Click("editDataToolStripMenuItem");
             search = Application.OpenForms.OfType<SearchClient>().Single(f => f.Visible);
             grid = Ui.Get<DataGridView>(search, "dgScans");
-            grid.CurrentCell = grid.Rows[1].Cells[11];
+            grid.CurrentCell = grid.Rows[0].Cells[11];
             Ui.Answer("No");
             Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(11, 1));
             Assert.Equal(2, clsScans.GetList.Count);

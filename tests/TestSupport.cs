@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlServerCe;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -32,6 +33,20 @@ namespace FootScanner.Tests
         public static void Run(string sql)
         {
             new Connection().Execute(sql);
+        }
+    }
+
+    /// <summary>
+    /// Runs a step as on a machine whose culture writes 12.5 as 12,5 and December as Dez.
+    /// </summary>
+    static class Culture
+    {
+        public static void German(Action step)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { step(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
     }
 

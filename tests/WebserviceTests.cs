@@ -44,11 +44,10 @@ namespace FootScanner.Tests
         }
 
         [Fact]
-        public void GetResponse_ReturnsTheBody_OrTheUrlOnFailure()
+        public void GetResponse_ReturnsTheBody_AndThrowsOnFailure()
         {
             Assert.Equal("GET||True|", Webservice.GetResponse(url + "scans"));
-            string down = "http://127.0.0.1:1/api/scans";
-            Assert.Equal(down, Webservice.GetResponse(down));
+            Assert.Throws<WebException>(() => Webservice.GetResponse("http://127.0.0.1:1/api/scans"));
         }
 
         [Fact]

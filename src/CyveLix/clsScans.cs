@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using Fentetec;
 
@@ -270,12 +271,20 @@ namespace CyveLix
 
         /// <summary>
         /// Doubles every single quote so the text can sit inside a '...' literal, e.g. O'Neil
-        /// becomes O''Neil. Null becomes an empty literal. Numbers are concatenated directly and do
-        /// not pass through here.
+        /// becomes O''Neil. Null becomes an empty literal. Numbers pass through SqlNumber instead.
         /// </summary>
         private static string SqlText(string value)
         {
             return value == null ? "" : value.Replace("'", "''");
+        }
+
+        /// <summary>
+        /// Writes a reading with a '.' decimal point whatever the machine's culture, e.g. 12.5
+        /// stays 12.5 and never becomes 12,5, which would split into two SQL values.
+        /// </summary>
+        private static string SqlNumber(double value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -352,14 +361,14 @@ namespace CyveLix
         public void insert_Data()
         {
             connection con = new connection();
-            // is_Uploaded is not written here. ScanDate is sent as year, abbreviated month name
-            // and day, so the time of day is dropped.
+            // is_Uploaded is not written here. ScanDate is sent as year, abbreviated English month
+            // name and day, so the time of day is dropped.
             string sql = "INSERT INTO tblScans(ScanID, ScanNo, n_DoctorID, L_TotalPressure, R_TotalPressure, L_Forefoot, R_Forefoot, L_Heel, R_Heel, L_Arch, R_Arch, L_ArchType, R_ArchType, L_Length, R_Length, L_Width, R_Width, L_Foottype, R_Foottype, L_Shoesize, R_Shoesize, L_Lateraljoint, R_Lateraljoint, L_Medialjoint, R_Medialjoint, FootHeight, FootWidth, Is_Diabetic, RecommendedModel, CustomerNo, ScanDate, ScanStatus, ClientID, c_SalesManNo, c_Instruction) " +
-                         "Values(" + _ScanID + ", '" + SqlText(_ScanNo) + "', " + _DocID + "," + _L_TotalPressure + ", " + _R_TotalPressure +
-                         ", " + _L_Forefoot + ", " + _R_Forefoot + ", " + _L_Heel + ", " + _R_Heel + ", " + _L_Arch + ", " + _R_Arch +
-                         ", '" + SqlText(_L_ArchType) + "', '" + SqlText(_R_ArchType) + "', " + _L_Length + ", " + _R_Length + ", " + _L_Width + ", " + _R_Width + ", '" + SqlText(_L_Foottype) +
-                         "', '" + SqlText(_R_Foottype) + "', " + _L_Shoesize + ", " + _R_Shoesize + ", '" + SqlText(_L_Lateraljoint) + "', '" + SqlText(_R_Lateraljoint) + "', " + _L_Medialjoint + ", " + _R_Medialjoint + ", " +
-                          _Foot_Height + ", " + _Foot_Width + ", '" + SqlText(_Is_Diabetic) + "', '" + SqlText(_RecmModel) + "', '" + SqlText(_CustomerNo) + "', '" + _ScanDate.ToString("yyyy-MMM-dd") + "', '" + SqlText(_ScanStatus) + "', '" + SqlText(_ClientID) + "','" + SqlText(_SalesManNo) + "','"+ SqlText(_instruction) + "')";
+                         "Values(" + _ScanID + ", '" + SqlText(_ScanNo) + "', " + _DocID + "," + SqlNumber(_L_TotalPressure) + ", " + SqlNumber(_R_TotalPressure) +
+                         ", " + SqlNumber(_L_Forefoot) + ", " + SqlNumber(_R_Forefoot) + ", " + SqlNumber(_L_Heel) + ", " + SqlNumber(_R_Heel) + ", " + SqlNumber(_L_Arch) + ", " + SqlNumber(_R_Arch) +
+                         ", '" + SqlText(_L_ArchType) + "', '" + SqlText(_R_ArchType) + "', " + SqlNumber(_L_Length) + ", " + SqlNumber(_R_Length) + ", " + SqlNumber(_L_Width) + ", " + SqlNumber(_R_Width) + ", '" + SqlText(_L_Foottype) +
+                         "', '" + SqlText(_R_Foottype) + "', " + SqlNumber(_L_Shoesize) + ", " + SqlNumber(_R_Shoesize) + ", '" + SqlText(_L_Lateraljoint) + "', '" + SqlText(_R_Lateraljoint) + "', " + SqlNumber(_L_Medialjoint) + ", " + SqlNumber(_R_Medialjoint) + ", " +
+                          SqlNumber(_Foot_Height) + ", " + SqlNumber(_Foot_Width) + ", '" + SqlText(_Is_Diabetic) + "', '" + SqlText(_RecmModel) + "', '" + SqlText(_CustomerNo) + "', '" + _ScanDate.ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture) + "', '" + SqlText(_ScanStatus) + "', '" + SqlText(_ClientID) + "','" + SqlText(_SalesManNo) + "','"+ SqlText(_instruction) + "')";
             con.Execute(sql);
         }
 
@@ -372,14 +381,14 @@ namespace CyveLix
         {
             connection con = new connection();
             string sql = "UPDATE tblScans SET ScanID=" + _ScanID + ", ScanNo='" + SqlText(_ScanNo) + "', n_DoctorID=" + _DocID +
-                ", L_TotalPressure=" + _L_TotalPressure + ", R_TotalPressure= " + _R_TotalPressure +
-                ", L_Forefoot=" + _L_Forefoot + ", R_Forefoot=" + _R_Forefoot + ", L_Heel=" + _L_Heel + ", R_Heel=" + _R_Heel +
-                ", L_Arch=" + _L_Arch + ", R_Arch=" + _R_Arch + ", L_ArchType='" + SqlText(_L_ArchType) + "', R_ArchType='" + SqlText(_R_ArchType) +
-                "', L_Length=" + _L_Length + ", R_Length=" + _R_Length + ", L_Width=" + _L_Width + ", R_Width=" + _R_Width +
-                ", L_Foottype='" + SqlText(_L_Foottype) + "', R_Foottype='" + SqlText(_R_Foottype) + "', L_Shoesize=" + _L_Shoesize + ", R_Shoesize=" + _R_Shoesize +
-                ", L_Lateraljoint='" + SqlText(_L_Lateraljoint) + "', R_Lateraljoint='" + SqlText(_R_Lateraljoint) + "', L_Medialjoint=" + _L_Medialjoint + ", R_Medialjoint=" + _R_Medialjoint +
-                ", FootHeight=" + _Foot_Height + ", FootWidth=" + _Foot_Width +
-                ", Is_Diabetic='" + SqlText(_Is_Diabetic) + "', RecommendedModel='" + SqlText(_RecmModel) + "', CustomerNo='" + SqlText(_CustomerNo) + "', ScanDate='" + _ScanDate.ToString("yyyy-MMM-dd") + "', ScanStatus='" + SqlText(_ScanStatus) + "', ClientID ='" + SqlText(_ClientID) + "',c_SalesManNo='" + SqlText(_SalesManNo) + "', c_Instruction = '"+ SqlText(_instruction) +"' where id=" + _ID;
+                ", L_TotalPressure=" + SqlNumber(_L_TotalPressure) + ", R_TotalPressure= " + SqlNumber(_R_TotalPressure) +
+                ", L_Forefoot=" + SqlNumber(_L_Forefoot) + ", R_Forefoot=" + SqlNumber(_R_Forefoot) + ", L_Heel=" + SqlNumber(_L_Heel) + ", R_Heel=" + SqlNumber(_R_Heel) +
+                ", L_Arch=" + SqlNumber(_L_Arch) + ", R_Arch=" + SqlNumber(_R_Arch) + ", L_ArchType='" + SqlText(_L_ArchType) + "', R_ArchType='" + SqlText(_R_ArchType) +
+                "', L_Length=" + SqlNumber(_L_Length) + ", R_Length=" + SqlNumber(_R_Length) + ", L_Width=" + SqlNumber(_L_Width) + ", R_Width=" + SqlNumber(_R_Width) +
+                ", L_Foottype='" + SqlText(_L_Foottype) + "', R_Foottype='" + SqlText(_R_Foottype) + "', L_Shoesize=" + SqlNumber(_L_Shoesize) + ", R_Shoesize=" + SqlNumber(_R_Shoesize) +
+                ", L_Lateraljoint='" + SqlText(_L_Lateraljoint) + "', R_Lateraljoint='" + SqlText(_R_Lateraljoint) + "', L_Medialjoint=" + SqlNumber(_L_Medialjoint) + ", R_Medialjoint=" + SqlNumber(_R_Medialjoint) +
+                ", FootHeight=" + SqlNumber(_Foot_Height) + ", FootWidth=" + SqlNumber(_Foot_Width) +
+                ", Is_Diabetic='" + SqlText(_Is_Diabetic) + "', RecommendedModel='" + SqlText(_RecmModel) + "', CustomerNo='" + SqlText(_CustomerNo) + "', ScanDate='" + _ScanDate.ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture) + "', ScanStatus='" + SqlText(_ScanStatus) + "', ClientID ='" + SqlText(_ClientID) + "',c_SalesManNo='" + SqlText(_SalesManNo) + "', c_Instruction = '"+ SqlText(_instruction) +"' where id=" + _ID;
             con.Execute(sql);
         }
 
@@ -394,9 +403,8 @@ namespace CyveLix
         }
 
         /// <summary>
-        /// Returns the rows for one client in id order. Any exception is swallowed. Because List is
-        /// only assigned after ToList() completes, a failure returns the empty list, never a
-        /// partial one.
+        /// Returns the rows for one client in id order. A failed query or read reaches the caller,
+        /// so a failure is never taken for a client with no scans.
         /// </summary>
         public static List<clsScans> GetClientScans(string clientID)
         {
@@ -415,7 +423,7 @@ namespace CyveLix
                                            // are read as float and widened to double, so a stored
                                            // 0.1 comes back as 0.100000001490116. A NULL in a
                                            // non-nullable field such as n_DoctorID, ScanID or id
-                                           // throws, and the method then returns an empty list.
+                                           // throws to the caller.
                                            _DocID = c.Field<Int64>("n_DoctorID"),
                                            _SalesManNo = c.Field<string>("c_SalesManNo"),
                                            _ClientID = c.Field<string>("ClientID"),
@@ -460,7 +468,7 @@ namespace CyveLix
             }
             catch (Exception)
             {
-                
+                throw;
                 
             }
 
@@ -476,9 +484,8 @@ namespace CyveLix
             {
                 connection con = new connection();
                 string sql = "Select * from tblScans order By ID";
-                // Unlike GetClientScans there is no try block here, so any read or cast exception
-                // reaches the caller. Measurements are read as float, as GetClientScans reads
-                // them, and is_Uploaded is filled as well.
+                // As in GetClientScans, any read or cast exception reaches the caller. Measurements
+                // are read as float, as GetClientScans reads them, and is_Uploaded is filled as well.
                 List<clsScans> List = (from c in con.GetData(sql).AsEnumerable()
                                        select new clsScans()
                                        {

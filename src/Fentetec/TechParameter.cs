@@ -20,16 +20,17 @@ namespace Fentetec
         public TechParameter(String Parameter, Object value)
         {
             _parametername = Parameter;
-            // A null value throws here. Only exact DateTime and bool types get special text.
-            if (value.GetType() == typeof(DateTime))
+            // A null value stays null and is sent as a database NULL. Only exact DateTime and bool
+            // types get special text.
+            if (value?.GetType() == typeof(DateTime))
             {
                 _value = ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss");
             }
             else
-                if (value.GetType() == typeof(bool))
+                if (value?.GetType() == typeof(bool))
                     _value = ((bool)value) == true ? "1" : "0";
             else
-                _value = value.ToString();
+                _value = value?.ToString();
 
         }
 
@@ -37,9 +38,8 @@ namespace Fentetec
         {
             try
             {
-                // If conn.txt does not exist, the read throws and the empty catch drops the entry,
-                // so nothing is logged until the file exists.
-                File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt") + "\n" + log);
+                // The first entry creates conn.txt; later ones are added to its end.
+                File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", "\n" + log);
             }
             catch (Exception ex)
             {

@@ -67,7 +67,7 @@ namespace Fentetec
                 if (con.State == ConnectionState.Closed) return true;
                 con.Close();
                 count--;
-                string st = "Currently Active Connection : " + count.ToString() + " at " + DateTime.Now.AddHours(5).AddMinutes(25).ToString("dd-MMM-yyyy hh:mm:ss") + " On Method : " + dtname + " " + mname;
+                string st = "Currently Active Connection : " + count.ToString() + " at " + DateTime.UtcNow.AddHours(5).AddMinutes(25).ToString("dd-MMM-yyyy hh:mm:ss") + " On Method : " + dtname + " " + mname;
                       writelogs(st);
             }
            catch (Exception ex)
@@ -80,13 +80,20 @@ namespace Fentetec
         public DataTable getDatatable(string sql)
         {
             // The return value of open is ignored here. If opening failed, the command below
-            // throws on a closed connection, and that exception reaches the caller.
+            // throws on a closed connection, and that exception reaches the caller. Either way
+            // the connection is closed again.
             open();
             DataTable dt = new DataTable();            
-            SqlDataReader reader = new SqlCommand(sql, con).ExecuteReader();
-            dt.Load(reader);
-            writelogs("Executed Query :  " + sql);
-            close();
+            try
+            {
+                SqlDataReader reader = new SqlCommand(sql, con).ExecuteReader();
+                dt.Load(reader);
+                writelogs("Executed Query :  " + sql);
+            }
+            finally
+            {
+                close();
+            }
             return dt;
         }
         public DataTable GetData(string sql,params TechParameter[] par)
@@ -98,14 +105,19 @@ namespace Fentetec
             for (int i = 0; i < par.Length; i++)
             {
                 if (sst != "") sst += "\n";
-                sqlCommand.Parameters.AddWithValue(par[i].ParameterName, par[i].Value);
+                sqlCommand.Parameters.AddWithValue(par[i].ParameterName, (object)par[i].Value ?? DBNull.Value);
                 sst += par[i].ParameterName + " : " + par[i].Value;
             }
-            SqlDataReader reader = sqlCommand.ExecuteReader();
-            dt.Load(reader);
-            // Close runs only after the reader has loaded, and if the query throws, the connection
-            // is left open.
-            close();
+            try
+            {
+                SqlDataReader reader = sqlCommand.ExecuteReader();
+                dt.Load(reader);
+            }
+            finally
+            {
+                // Close runs after the reader has loaded, or when the query throws.
+                close();
+            }
             writelogs("Executed Query :  " + sql + "\nUsed Parameters : " + sst);
             return dt;
         }
@@ -131,6 +143,7 @@ namespace Fentetec
             catch (Exception ex)
             {
                 writelogs(ex.Message + " -- : -- " + ex.InnerException);
+                close();
                 return false;
             }
         }
@@ -146,7 +159,7 @@ namespace Fentetec
                 for (int i = 0; i < par.Length; i++)
                 {
                     if (sst != "") sst += "\n";
-                    cmd.Parameters.AddWithValue(par[i].ParameterName, par[i].Value);
+                    cmd.Parameters.AddWithValue(par[i].ParameterName, (object)par[i].Value ?? DBNull.Value);
                     sst += par[i].ParameterName + " : " + par[i].Value;
                 }
                 cmd.ExecuteNonQuery();
@@ -159,6 +172,7 @@ namespace Fentetec
             {
                 
                 writelogs(ex.Message + " -- : -- " + ex.InnerException);
+                close();
                 return false;
             }           
         }
@@ -166,10 +180,8 @@ namespace Fentetec
         { 
             try
             {
-                // Each entry is added by reading the whole log and writing it back. If the file
-                // does not exist, the read throws, the catch swallows it, and nothing is ever
-                // written.
-                File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt")+"\n"+log);
+                // Each entry is added to the end of the log, which is created by the first one.
+                File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", "\n"+log);
             }
             catch (Exception )
             {

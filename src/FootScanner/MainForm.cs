@@ -669,16 +669,17 @@ namespace FootScanner
             {
                 try
                 {
-                    // If camera_start throws, the empty catch leaves the text as "Connect" and
-                    // calibration disabled, so the user can try again.
+                    // If camera_start throws, the catch shows why and leaves the text as "Connect"
+                    // and calibration disabled, so the user can try again.
                     camera_start();
                     trck_luminosity.Enabled = true;
                     connectToolStripMenuItem2.Text = "Disconnect";
                     calibrateScannerToolStripMenuItem1.Enabled = true;
                     btn_Calibrate_scanner.Enabled = true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
 
 

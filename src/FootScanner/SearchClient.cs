@@ -106,6 +106,7 @@ namespace FootScanner
             {
                 components.Dispose();
             }
+            base.Dispose(disposing);
         }
      
         private void InitializeComponent()
@@ -275,15 +276,16 @@ namespace FootScanner
         {
             // Column indexes follow the AddRange order in InitializeComponent: 11 is the Delete
             // button column and 10 is the Edit column. Reordering or inserting columns changes
-            // which action runs.
+            // which action runs. A click on a column header (row -1) does nothing.
+            if (e.RowIndex < 0) return;
             if (e.ColumnIndex == 11)
             {
                 if (MessageBox.Show("Do you really want to delete this scannings?", "Delete Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
 
-                    // The row is taken from the first selected cell, not from e.RowIndex. The scan
-                    // ID is read from the hidden S_ID column, which is bound to the row's ID.
-                    var a = clsScans.GetList.Find(c => c.ID == Utility.ToInt(dgScans.Rows[dgScans.SelectedCells[0].RowIndex].Cells["S_ID"].Value));
+                    // The row is the clicked one, e.RowIndex, whatever is selected. The scan ID is
+                    // read from the hidden S_ID column, which is bound to the row's ID.
+                    var a = clsScans.GetList.Find(c => c.ID == Utility.ToInt(dgScans.Rows[e.RowIndex].Cells["S_ID"].Value));
                     if (a != null)
                     {
                         // Scan files live under <drive>:\nordano\<ScanDate as
@@ -324,9 +326,9 @@ namespace FootScanner
             }
             else if (e.ColumnIndex == 10)
             {
-                // Hands the selected scan ID to the main screen before loading it. Closing then
+                // Hands the clicked row's scan ID to the main screen before loading it. Closing then
                 // runs SearchClient_FormClosing with id still 0, which shows the main form again.
-                mainform.per_id = Utility.ToInt(dgScans.Rows[dgScans.SelectedCells[0].RowIndex].Cells["S_ID"].Value);
+                mainform.per_id = Utility.ToInt(dgScans.Rows[e.RowIndex].Cells["S_ID"].Value);
                 mainform.uploadData();
                 this.Close();
             }

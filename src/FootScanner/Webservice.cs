@@ -25,15 +25,14 @@ namespace FootScanner
             }
             catch (Exception)
             {
-                // On any failure the URL itself is returned, not an error or null. A caller cannot
-                // tell it apart from a successful body unless it compares the result with apiurl.
-                return apiurl;
+                // A failure reaches the caller, so it is never taken for a response body.
+                throw;
             }
         }
 
         /// <summary>
-        /// Posts data as a UTF-8 JSON body and returns the response text. Unlike GetResponse,
-        /// failures are not caught here and reach the caller as exceptions.
+        /// Posts data as a UTF-8 JSON body and returns the response text. As with GetResponse,
+        /// failures reach the caller as exceptions.
         /// </summary>
         public static string PostResponse(string apiurl, string data)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace FootScanner
@@ -544,6 +545,15 @@ namespace FootScanner
         }
 
         /// <summary>
+        /// Writes a reading with a '.' decimal point whatever the machine's culture, e.g. 12.5
+        /// stays 12.5 and never becomes 12,5, which would split into two SQL values.
+        /// </summary>
+        private static string SqlNumber(double value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
         /// Builds the INSERT statement as literal SQL text. The column list and the value list must
         /// stay in the same order, 35 items each. ScanID is supplied by the caller (see getMaxID),
         /// not generated here.
@@ -553,11 +563,9 @@ namespace FootScanner
             Connection con = new Connection();
             string strSQL = "";
             strSQL = "INSERT INTO tblScans(ScanID, ScanNo, n_DoctorID, L_TotalPressure, R_TotalPressure, L_Forefoot, R_Forefoot, L_Heel, R_Heel, L_Arch, R_Arch, L_ArchType, R_ArchType, L_Length, R_Length, L_Width, R_Width, L_Foottype, R_Foottype, L_Shoesize, R_Shoesize, L_Lateraljoint, R_Lateraljoint, L_Medialjoint, R_Medialjoint, Foot_Height, Foot_Width, Is_Diabetic, c_RecmModel, CustomerID, is_Uploaded, ScanDate, ScanStatus, c_SalesManNo, c_Instructions) ";
-            // Doubles are concatenated with the current culture. On a machine that uses a comma as
-            // the decimal separator, 12.5 becomes "12,5" and splits into two values, which breaks
-            // the column count. The date is sent as text such as 05-Mar-2019, using month
-            // abbreviations from the current culture.
-            strSQL = strSQL + "Values(" + this._ScanID + ", '" + EscapeSql(this._ScanNo) + "'," + this._DocID + ", " + this._L_TotalPressure + ", " + this._R_TotalPressure + ", " + this._L_Forefoot + ", " + this._R_Forefoot + ", " + this._L_Heel + ", " + this._R_Heel + ", " + this._L_Arch + ", " + this._R_Arch + ", '" + EscapeSql(this._L_ArchType) + "', '" + EscapeSql(this._R_ArchType) + "', " + this._L_Length + ", " + this._R_Length + ", " + this._L_Width + ", " + this._R_Width + ", '" + EscapeSql(this._L_Foottype) + "', '" + EscapeSql(this._R_Foottype) + "', " + this._L_Shoesize + ", " + this._R_Shoesize + ", '" + EscapeSql(this._L_Lateraljoint) + "', '" + EscapeSql(this._R_Lateraljoint) + "', " + this._L_Medialjoint + ", " + this._R_Medialjoint + ", " + this._Foot_Height + ", " + this._Foot_Width + ", '" + EscapeSql(this._Is_Diabetic) + "', '" + EscapeSql(this._RecmModel) + "', " + this._CustomerID + ", '" + EscapeSql(this._is_Uploaded) + "', '" + this._ScanDate.ToString("dd-MMM-yyyy") + "', '" + EscapeSql(this._ScanStatus) + "', '" + EscapeSql(this._salesManNo) + "', '" + EscapeSql(this._instructions) + "')";
+            // Doubles pass through SqlNumber, so a comma-decimal culture can't split them. The date
+            // is sent as text such as 05-Mar-2019, with English month abbreviations.
+            strSQL = strSQL + "Values(" + this._ScanID + ", '" + EscapeSql(this._ScanNo) + "'," + this._DocID + ", " + SqlNumber(this._L_TotalPressure) + ", " + SqlNumber(this._R_TotalPressure) + ", " + SqlNumber(this._L_Forefoot) + ", " + SqlNumber(this._R_Forefoot) + ", " + SqlNumber(this._L_Heel) + ", " + SqlNumber(this._R_Heel) + ", " + SqlNumber(this._L_Arch) + ", " + SqlNumber(this._R_Arch) + ", '" + EscapeSql(this._L_ArchType) + "', '" + EscapeSql(this._R_ArchType) + "', " + SqlNumber(this._L_Length) + ", " + SqlNumber(this._R_Length) + ", " + SqlNumber(this._L_Width) + ", " + SqlNumber(this._R_Width) + ", '" + EscapeSql(this._L_Foottype) + "', '" + EscapeSql(this._R_Foottype) + "', " + SqlNumber(this._L_Shoesize) + ", " + SqlNumber(this._R_Shoesize) + ", '" + EscapeSql(this._L_Lateraljoint) + "', '" + EscapeSql(this._R_Lateraljoint) + "', " + SqlNumber(this._L_Medialjoint) + ", " + SqlNumber(this._R_Medialjoint) + ", " + SqlNumber(this._Foot_Height) + ", " + SqlNumber(this._Foot_Width) + ", '" + EscapeSql(this._Is_Diabetic) + "', '" + EscapeSql(this._RecmModel) + "', " + this._CustomerID + ", '" + EscapeSql(this._is_Uploaded) + "', '" + this._ScanDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) + "', '" + EscapeSql(this._ScanStatus) + "', '" + EscapeSql(this._salesManNo) + "', '" + EscapeSql(this._instructions) + "')";
             con.Execute(strSQL);
         }
 
@@ -569,8 +577,8 @@ namespace FootScanner
         {
             Connection con = new Connection();
             string strSQL = "";
-            // The same culture-dependent number and date formatting as insert_Data applies here.
-            strSQL = "UPDATE tblScans SET ScanID=" + this._ScanID + ", ScanNo='" + EscapeSql(this._ScanNo) + "', n_DoctorID = " + this._DocID + ", L_TotalPressure=" + this._L_TotalPressure + ", R_TotalPressure= " + this._R_TotalPressure + ", L_Forefoot=" + this._L_Forefoot + ", R_Forefoot=" + this._R_Forefoot + ", L_Heel=" + this._L_Heel + ", R_Heel=" + this._R_Heel + ", L_Arch=" + this._L_Arch + ", R_Arch=" + this._R_Arch + ", L_ArchType='" + EscapeSql(this._L_ArchType) + "', R_ArchType='" + EscapeSql(this._R_ArchType) + "', L_Length=" + this._L_Length + ", R_Length=" + this._R_Length + ", L_Width=" + this._L_Width + ", R_Width=" + this._R_Width + ", L_Foottype='" + EscapeSql(this._L_Foottype) + "', R_Foottype='" + EscapeSql(this._R_Foottype) + "', L_Shoesize=" + this._L_Shoesize + ", R_Shoesize=" + this._R_Shoesize + ", L_Lateraljoint='" + EscapeSql(this._L_Lateraljoint) + "', R_Lateraljoint='" + EscapeSql(this._R_Lateraljoint) + "', L_Medialjoint=" + this._L_Medialjoint + ", R_Medialjoint=" + this._R_Medialjoint + ", Foot_Height=" + this._Foot_Height + ", Foot_Width=" + this._Foot_Width + ", Is_Diabetic='" + EscapeSql(this._Is_Diabetic) + "', c_RecmModel='" + EscapeSql(this._RecmModel) + "', CustomerID=" + this._CustomerID + ", is_Uploaded='" + EscapeSql(this._is_Uploaded) + "', ScanDate='" + this._ScanDate.ToString("dd-MMM-yyyy") + "', ScanStatus='" + EscapeSql(this._ScanStatus) + "', c_SalesManNo = '" + EscapeSql(this._salesManNo) + "', c_Instructions = '" + EscapeSql(this._instructions) + "' where id=" + this._ID + "";
+            // Numbers and the date are written as in insert_Data, whatever the culture.
+            strSQL = "UPDATE tblScans SET ScanID=" + this._ScanID + ", ScanNo='" + EscapeSql(this._ScanNo) + "', n_DoctorID = " + this._DocID + ", L_TotalPressure=" + SqlNumber(this._L_TotalPressure) + ", R_TotalPressure= " + SqlNumber(this._R_TotalPressure) + ", L_Forefoot=" + SqlNumber(this._L_Forefoot) + ", R_Forefoot=" + SqlNumber(this._R_Forefoot) + ", L_Heel=" + SqlNumber(this._L_Heel) + ", R_Heel=" + SqlNumber(this._R_Heel) + ", L_Arch=" + SqlNumber(this._L_Arch) + ", R_Arch=" + SqlNumber(this._R_Arch) + ", L_ArchType='" + EscapeSql(this._L_ArchType) + "', R_ArchType='" + EscapeSql(this._R_ArchType) + "', L_Length=" + SqlNumber(this._L_Length) + ", R_Length=" + SqlNumber(this._R_Length) + ", L_Width=" + SqlNumber(this._L_Width) + ", R_Width=" + SqlNumber(this._R_Width) + ", L_Foottype='" + EscapeSql(this._L_Foottype) + "', R_Foottype='" + EscapeSql(this._R_Foottype) + "', L_Shoesize=" + SqlNumber(this._L_Shoesize) + ", R_Shoesize=" + SqlNumber(this._R_Shoesize) + ", L_Lateraljoint='" + EscapeSql(this._L_Lateraljoint) + "', R_Lateraljoint='" + EscapeSql(this._R_Lateraljoint) + "', L_Medialjoint=" + SqlNumber(this._L_Medialjoint) + ", R_Medialjoint=" + SqlNumber(this._R_Medialjoint) + ", Foot_Height=" + SqlNumber(this._Foot_Height) + ", Foot_Width=" + SqlNumber(this._Foot_Width) + ", Is_Diabetic='" + EscapeSql(this._Is_Diabetic) + "', c_RecmModel='" + EscapeSql(this._RecmModel) + "', CustomerID=" + this._CustomerID + ", is_Uploaded='" + EscapeSql(this._is_Uploaded) + "', ScanDate='" + this._ScanDate.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) + "', ScanStatus='" + EscapeSql(this._ScanStatus) + "', c_SalesManNo = '" + EscapeSql(this._salesManNo) + "', c_Instructions = '" + EscapeSql(this._instructions) + "' where id=" + this._ID + "";
             con.Execute(strSQL);
         }
 

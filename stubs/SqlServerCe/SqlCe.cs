@@ -231,8 +231,7 @@ namespace System.Data.SqlServerCe
         private static DateTime ReadDate(string text)
         {
             DateTime date;
-            if (DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out date)
-                || DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+            if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
                 return date;
             throw new FormatException("The date text " + text + " is not a date.");
         }
