@@ -30,7 +30,7 @@ namespace FootScanner.Tests
             scan.RecmModel = "Comfort";
             scan.instruction = "Don't rush";
             scan.ScanDate = new DateTime(2026, 12, 13);
-            Culture.German(scan.insert_Data);
+            Culture.German(() => Assert.True(scan.insert_Data()));
             Assert.Equal(next + 1, new CyveLix.clsScans().getMaxID());
 
             var saved = Assert.Single(CyveLix.clsScans.GetClientScans(client));

@@ -357,8 +357,9 @@ namespace CyveLix
         /// <summary>
         /// Writes a new row from the current fields. The id column is not in the list and _ID on
         /// this object is left unchanged, while update_Data and delete_Data both key on _ID.
+        /// Returns false when the row could not be written.
         /// </summary>
-        public void insert_Data()
+        public bool insert_Data()
         {
             connection con = new connection();
             // is_Uploaded is not written here. ScanDate is sent as year, abbreviated English month
@@ -369,7 +370,7 @@ namespace CyveLix
                          ", '" + SqlText(_L_ArchType) + "', '" + SqlText(_R_ArchType) + "', " + SqlNumber(_L_Length) + ", " + SqlNumber(_R_Length) + ", " + SqlNumber(_L_Width) + ", " + SqlNumber(_R_Width) + ", '" + SqlText(_L_Foottype) +
                          "', '" + SqlText(_R_Foottype) + "', " + SqlNumber(_L_Shoesize) + ", " + SqlNumber(_R_Shoesize) + ", '" + SqlText(_L_Lateraljoint) + "', '" + SqlText(_R_Lateraljoint) + "', " + SqlNumber(_L_Medialjoint) + ", " + SqlNumber(_R_Medialjoint) + ", " +
                           SqlNumber(_Foot_Height) + ", " + SqlNumber(_Foot_Width) + ", '" + SqlText(_Is_Diabetic) + "', '" + SqlText(_RecmModel) + "', '" + SqlText(_CustomerNo) + "', '" + _ScanDate.ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture) + "', '" + SqlText(_ScanStatus) + "', '" + SqlText(_ClientID) + "','" + SqlText(_SalesManNo) + "','"+ SqlText(_instruction) + "')";
-            con.Execute(sql);
+            return con.Execute(sql);
         }
 
         /// <summary>

@@ -939,8 +939,9 @@ namespace FootScanner
 
         /// <summary>
         /// The upload thread: while the window is open and Online is on, copies each local scan
-        /// not yet uploaded to the central server and marks it uploaded, then looks again a few
-        /// seconds later. A failed round (a server that is down) is tried again the next round.
+        /// not yet uploaded to the central server and marks it uploaded once the central row is
+        /// written, then looks again a few seconds later. A scan that failed (a server that is
+        /// down) is tried again the next round.
         /// </summary>
         private void Upload_Scans_async()
         {
@@ -990,7 +991,8 @@ namespace FootScanner
                             central.ScanStatus = scan.ScanStatus;
                             central.SalesManNo = scan.SalesManNo;
                             central.instruction = scan.instruction;
-                            central.insert_Data();
+                            if (!central.insert_Data())
+                                continue;
                             scan.is_Uploaded = "Y";
                             scan.update_Data();
                         }
