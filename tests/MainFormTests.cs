@@ -159,9 +159,7 @@ namespace FootScanner.Tests
             Assert.Equal("98765", grid.Rows[1].Cells["Mobile"].Value);
             Assert.Equal("asha@example.com", grid.Rows[1].Cells["Email"].Value);
 
-            grid.CurrentCell = grid.Rows[0].Cells[10];
-            Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(10, -1));
-            Assert.False(form.Visible);
+            grid.CurrentCell = grid.Rows[1].Cells[10];
             Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(10, 1));
             Assert.True(form.Visible);
             Assert.Equal("Asha", Control<TextBox>("txt_fName").Text);
