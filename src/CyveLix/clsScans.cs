@@ -271,20 +271,12 @@ namespace CyveLix
 
         /// <summary>
         /// Doubles every single quote so the text can sit inside a '...' literal, e.g. O'Neil
-        /// becomes O''Neil. Null becomes an empty literal. Numbers pass through SqlNumber instead.
+        /// becomes O''Neil. Null becomes an empty literal. Numbers pass through Utility.SqlNumber
+        /// instead.
         /// </summary>
         private static string SqlText(string value)
         {
             return value == null ? "" : value.Replace("'", "''");
-        }
-
-        /// <summary>
-        /// Writes a reading with a '.' decimal point whatever the machine's culture, e.g. 12.5
-        /// stays 12.5 and never becomes 12,5, which would split into two SQL values.
-        /// </summary>
-        private static string SqlNumber(double value)
-        {
-            return value.ToString(CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -365,11 +357,11 @@ namespace CyveLix
             // is_Uploaded is not written here. ScanDate is sent as year, abbreviated English month
             // name and day, so the time of day is dropped.
             string sql = "INSERT INTO tblScans(ScanID, ScanNo, n_DoctorID, L_TotalPressure, R_TotalPressure, L_Forefoot, R_Forefoot, L_Heel, R_Heel, L_Arch, R_Arch, L_ArchType, R_ArchType, L_Length, R_Length, L_Width, R_Width, L_Foottype, R_Foottype, L_Shoesize, R_Shoesize, L_Lateraljoint, R_Lateraljoint, L_Medialjoint, R_Medialjoint, FootHeight, FootWidth, Is_Diabetic, RecommendedModel, CustomerNo, ScanDate, ScanStatus, ClientID, c_SalesManNo, c_Instruction) " +
-                         "Values(" + _ScanID + ", '" + SqlText(_ScanNo) + "', " + _DocID + "," + SqlNumber(_L_TotalPressure) + ", " + SqlNumber(_R_TotalPressure) +
-                         ", " + SqlNumber(_L_Forefoot) + ", " + SqlNumber(_R_Forefoot) + ", " + SqlNumber(_L_Heel) + ", " + SqlNumber(_R_Heel) + ", " + SqlNumber(_L_Arch) + ", " + SqlNumber(_R_Arch) +
-                         ", '" + SqlText(_L_ArchType) + "', '" + SqlText(_R_ArchType) + "', " + SqlNumber(_L_Length) + ", " + SqlNumber(_R_Length) + ", " + SqlNumber(_L_Width) + ", " + SqlNumber(_R_Width) + ", '" + SqlText(_L_Foottype) +
-                         "', '" + SqlText(_R_Foottype) + "', " + SqlNumber(_L_Shoesize) + ", " + SqlNumber(_R_Shoesize) + ", '" + SqlText(_L_Lateraljoint) + "', '" + SqlText(_R_Lateraljoint) + "', " + SqlNumber(_L_Medialjoint) + ", " + SqlNumber(_R_Medialjoint) + ", " +
-                          SqlNumber(_Foot_Height) + ", " + SqlNumber(_Foot_Width) + ", '" + SqlText(_Is_Diabetic) + "', '" + SqlText(_RecmModel) + "', '" + SqlText(_CustomerNo) + "', '" + _ScanDate.ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture) + "', '" + SqlText(_ScanStatus) + "', '" + SqlText(_ClientID) + "','" + SqlText(_SalesManNo) + "','"+ SqlText(_instruction) + "')";
+                         "Values(" + _ScanID + ", '" + SqlText(_ScanNo) + "', " + _DocID + "," + FootScanner.Utility.SqlNumber(_L_TotalPressure) + ", " + FootScanner.Utility.SqlNumber(_R_TotalPressure) +
+                         ", " + FootScanner.Utility.SqlNumber(_L_Forefoot) + ", " + FootScanner.Utility.SqlNumber(_R_Forefoot) + ", " + FootScanner.Utility.SqlNumber(_L_Heel) + ", " + FootScanner.Utility.SqlNumber(_R_Heel) + ", " + FootScanner.Utility.SqlNumber(_L_Arch) + ", " + FootScanner.Utility.SqlNumber(_R_Arch) +
+                         ", '" + SqlText(_L_ArchType) + "', '" + SqlText(_R_ArchType) + "', " + FootScanner.Utility.SqlNumber(_L_Length) + ", " + FootScanner.Utility.SqlNumber(_R_Length) + ", " + FootScanner.Utility.SqlNumber(_L_Width) + ", " + FootScanner.Utility.SqlNumber(_R_Width) + ", '" + SqlText(_L_Foottype) +
+                         "', '" + SqlText(_R_Foottype) + "', " + FootScanner.Utility.SqlNumber(_L_Shoesize) + ", " + FootScanner.Utility.SqlNumber(_R_Shoesize) + ", '" + SqlText(_L_Lateraljoint) + "', '" + SqlText(_R_Lateraljoint) + "', " + FootScanner.Utility.SqlNumber(_L_Medialjoint) + ", " + FootScanner.Utility.SqlNumber(_R_Medialjoint) + ", " +
+                          FootScanner.Utility.SqlNumber(_Foot_Height) + ", " + FootScanner.Utility.SqlNumber(_Foot_Width) + ", '" + SqlText(_Is_Diabetic) + "', '" + SqlText(_RecmModel) + "', '" + SqlText(_CustomerNo) + "', '" + _ScanDate.ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture) + "', '" + SqlText(_ScanStatus) + "', '" + SqlText(_ClientID) + "','" + SqlText(_SalesManNo) + "','"+ SqlText(_instruction) + "')";
             return con.Execute(sql);
         }
 
@@ -382,13 +374,13 @@ namespace CyveLix
         {
             connection con = new connection();
             string sql = "UPDATE tblScans SET ScanID=" + _ScanID + ", ScanNo='" + SqlText(_ScanNo) + "', n_DoctorID=" + _DocID +
-                ", L_TotalPressure=" + SqlNumber(_L_TotalPressure) + ", R_TotalPressure= " + SqlNumber(_R_TotalPressure) +
-                ", L_Forefoot=" + SqlNumber(_L_Forefoot) + ", R_Forefoot=" + SqlNumber(_R_Forefoot) + ", L_Heel=" + SqlNumber(_L_Heel) + ", R_Heel=" + SqlNumber(_R_Heel) +
-                ", L_Arch=" + SqlNumber(_L_Arch) + ", R_Arch=" + SqlNumber(_R_Arch) + ", L_ArchType='" + SqlText(_L_ArchType) + "', R_ArchType='" + SqlText(_R_ArchType) +
-                "', L_Length=" + SqlNumber(_L_Length) + ", R_Length=" + SqlNumber(_R_Length) + ", L_Width=" + SqlNumber(_L_Width) + ", R_Width=" + SqlNumber(_R_Width) +
-                ", L_Foottype='" + SqlText(_L_Foottype) + "', R_Foottype='" + SqlText(_R_Foottype) + "', L_Shoesize=" + SqlNumber(_L_Shoesize) + ", R_Shoesize=" + SqlNumber(_R_Shoesize) +
-                ", L_Lateraljoint='" + SqlText(_L_Lateraljoint) + "', R_Lateraljoint='" + SqlText(_R_Lateraljoint) + "', L_Medialjoint=" + SqlNumber(_L_Medialjoint) + ", R_Medialjoint=" + SqlNumber(_R_Medialjoint) +
-                ", FootHeight=" + SqlNumber(_Foot_Height) + ", FootWidth=" + SqlNumber(_Foot_Width) +
+                ", L_TotalPressure=" + FootScanner.Utility.SqlNumber(_L_TotalPressure) + ", R_TotalPressure= " + FootScanner.Utility.SqlNumber(_R_TotalPressure) +
+                ", L_Forefoot=" + FootScanner.Utility.SqlNumber(_L_Forefoot) + ", R_Forefoot=" + FootScanner.Utility.SqlNumber(_R_Forefoot) + ", L_Heel=" + FootScanner.Utility.SqlNumber(_L_Heel) + ", R_Heel=" + FootScanner.Utility.SqlNumber(_R_Heel) +
+                ", L_Arch=" + FootScanner.Utility.SqlNumber(_L_Arch) + ", R_Arch=" + FootScanner.Utility.SqlNumber(_R_Arch) + ", L_ArchType='" + SqlText(_L_ArchType) + "', R_ArchType='" + SqlText(_R_ArchType) +
+                "', L_Length=" + FootScanner.Utility.SqlNumber(_L_Length) + ", R_Length=" + FootScanner.Utility.SqlNumber(_R_Length) + ", L_Width=" + FootScanner.Utility.SqlNumber(_L_Width) + ", R_Width=" + FootScanner.Utility.SqlNumber(_R_Width) +
+                ", L_Foottype='" + SqlText(_L_Foottype) + "', R_Foottype='" + SqlText(_R_Foottype) + "', L_Shoesize=" + FootScanner.Utility.SqlNumber(_L_Shoesize) + ", R_Shoesize=" + FootScanner.Utility.SqlNumber(_R_Shoesize) +
+                ", L_Lateraljoint='" + SqlText(_L_Lateraljoint) + "', R_Lateraljoint='" + SqlText(_R_Lateraljoint) + "', L_Medialjoint=" + FootScanner.Utility.SqlNumber(_L_Medialjoint) + ", R_Medialjoint=" + FootScanner.Utility.SqlNumber(_R_Medialjoint) +
+                ", FootHeight=" + FootScanner.Utility.SqlNumber(_Foot_Height) + ", FootWidth=" + FootScanner.Utility.SqlNumber(_Foot_Width) +
                 ", Is_Diabetic='" + SqlText(_Is_Diabetic) + "', RecommendedModel='" + SqlText(_RecmModel) + "', CustomerNo='" + SqlText(_CustomerNo) + "', ScanDate='" + _ScanDate.ToString("yyyy-MMM-dd", CultureInfo.InvariantCulture) + "', ScanStatus='" + SqlText(_ScanStatus) + "', ClientID ='" + SqlText(_ClientID) + "',c_SalesManNo='" + SqlText(_SalesManNo) + "', c_Instruction = '"+ SqlText(_instruction) +"' where id=" + _ID;
             con.Execute(sql);
         }

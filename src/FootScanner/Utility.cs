@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace FootScanner
@@ -22,6 +23,15 @@ namespace FootScanner
         public static string Decrypt(string text)
         {
             return Encoding.UTF8.GetString(Convert.FromBase64String(text.Trim()));
+        }
+
+        /// <summary>
+        /// Writes a reading for SQL text with a '.' decimal point whatever the machine's culture,
+        /// e.g. 12.5 stays 12.5 and never becomes 12,5, which would split into two SQL values.
+        /// </summary>
+        public static string SqlNumber(double value)
+        {
+            return value.ToString(CultureInfo.InvariantCulture);
         }
     }
 }
