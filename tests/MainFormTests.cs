@@ -160,7 +160,7 @@ namespace FootScanner.Tests
             Assert.Equal("asha@example.com", grid.Rows[1].Cells["Email"].Value);
 
             grid.CurrentCell = grid.Rows[1].Cells[10];
-            Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(10, 1));
+            Ui.Call(search, "dgScans_CellContentClick", grid, new DataGridViewCellEventArgs(10, 1));
             Assert.True(form.Visible);
             Assert.Equal("Asha", Control<TextBox>("txt_fName").Text);
             Assert.Equal("41.5", Control<TextBox>("txt_leftTotel").Text);
@@ -175,10 +175,10 @@ namespace FootScanner.Tests
             grid = Ui.Get<DataGridView>(search, "dgScans");
             grid.CurrentCell = grid.Rows[0].Cells[11];
             Ui.Answer("No");
-            Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(11, 1));
+            Ui.Call(search, "dgScans_CellContentClick", grid, new DataGridViewCellEventArgs(11, 1));
             Assert.Equal(2, clsScans.GetList.Count);
             Ui.Answer("Yes", "OK");
-            Ui.Call(search, "dataGridView1_CellContentClick", grid, new DataGridViewCellEventArgs(11, 1));
+            Ui.Call(search, "dgScans_CellContentClick", grid, new DataGridViewCellEventArgs(11, 1));
             Assert.DoesNotContain(clsScans.GetList, s => s.ID == scan.ID);
             Assert.Equal(1, grid.Rows.Count);
             search.Close();

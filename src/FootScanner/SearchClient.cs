@@ -153,7 +153,7 @@ namespace FootScanner
             this.dgScans.ReadOnly = true;
             this.dgScans.Size = new System.Drawing.Size(1036, 627);
             this.dgScans.TabIndex = 4;
-            this.dgScans.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
+            this.dgScans.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgScans_CellContentClick);
             this.dgScans.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgScans_CellDoubleClick);
             // 
             // groupBox1
@@ -272,46 +272,44 @@ namespace FootScanner
 
         }
 
-        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void dgScans_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Column indexes follow the AddRange order in InitializeComponent: 11 is the Delete
-            // button column and 10 is the Edit column. Reordering or inserting columns changes
-            // which action runs. A click on a column header (row -1) does nothing.
+            // A click on a column header (row -1) does nothing.
             if (e.RowIndex < 0) return;
-            if (e.ColumnIndex == 11)
+            if (e.ColumnIndex == Delete.Index)
             {
                 if (MessageBox.Show("Do you really want to delete this scannings?", "Delete Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
 
                     // The row is the clicked one, e.RowIndex, whatever is selected. The scan ID is
                     // read from the hidden S_ID column, which is bound to the row's ID.
-                    var a = clsScans.GetList.Find(c => c.ID == Utility.ToInt(dgScans.Rows[e.RowIndex].Cells["S_ID"].Value));
-                    if (a != null)
+                    var scan = clsScans.GetList.Find(c => c.ID == Utility.ToInt(dgScans.Rows[e.RowIndex].Cells["S_ID"].Value));
+                    if (scan != null)
                     {
                         // Scan files live under <drive>:\nordano\<ScanDate as
                         // dd-MMM-yyyy>\<ScanNo>. The month abbreviation follows the current
                         // culture, so the folder name must match how it was written. Only the
                         // files are deleted; the folder and any subfolders are kept.
-                        if (Directory.Exists(@"c:\nordano\" + a.ScanDate.ToString("dd-MMM-yyyy") + @"\" + a.ScanNo))
+                        if (Directory.Exists(@"c:\nordano\" + scan.ScanDate.ToString("dd-MMM-yyyy") + @"\" + scan.ScanNo))
                         {
-                            string[] dirs = Directory.GetFiles(@"c:\nordano\" + a.ScanDate.ToString("dd-MMM-yyyy") + @"\" + a.ScanNo);
-                            foreach (string dir in dirs)
+                            string[] files = Directory.GetFiles(@"c:\nordano\" + scan.ScanDate.ToString("dd-MMM-yyyy") + @"\" + scan.ScanNo);
+                            foreach (string file in files)
                             {
-                                System.IO.File.Delete(dir);
+                                System.IO.File.Delete(file);
                             }
                         }
                         // The same folder layout is cleared on drive d as well, and each drive is
                         // checked on its own.
-                        if (Directory.Exists(@"d:\nordano\" + a.ScanDate.ToString("dd-MMM-yyyy") + @"\" + a.ScanNo))
+                        if (Directory.Exists(@"d:\nordano\" + scan.ScanDate.ToString("dd-MMM-yyyy") + @"\" + scan.ScanNo))
                         {
-                            string[] dirs = Directory.GetFiles(@"d:\nordano\" + a.ScanDate.ToString("dd-MMM-yyyy") + @"\" + a.ScanNo);
-                            foreach (string dir in dirs)
+                            string[] files = Directory.GetFiles(@"d:\nordano\" + scan.ScanDate.ToString("dd-MMM-yyyy") + @"\" + scan.ScanNo);
+                            foreach (string file in files)
                             {
-                                System.IO.File.Delete(dir);
+                                System.IO.File.Delete(file);
                             }
                         }
                         // The record is deleted only after both folders have been cleared.
-                        a.delete_Data();
+                        scan.delete_Data();
                         MessageBox.Show("Data Deleted Successfully");
                         // Reloads the grid so the deleted scan disappears.
                         btn_Search_Click_1(sender, new EventArgs());
@@ -324,7 +322,7 @@ namespace FootScanner
 
                 }
             }
-            else if (e.ColumnIndex == 10)
+            else if (e.ColumnIndex == editdata.Index)
             {
                 // Hands the clicked row's scan ID to the main screen before loading it. Closing then
                 // runs SearchClient_FormClosing with id still 0, which shows the main form again.
@@ -392,7 +390,7 @@ namespace FootScanner
         /// </summary>
         private void dgScans_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            dataGridView1_CellContentClick(sender, e);
+            dgScans_CellContentClick(sender, e);
         }
 
 
