@@ -403,9 +403,6 @@ namespace FootScanner
             m_mark_End_Vert = new Rectangle(0, 0, 0, 0);
             m_mark_Start_Horz = new Rectangle(0, 0, 0, 0);
             m_mark_End_Horz = new Rectangle(0, 0, 0, 0);
-            // This declares a new local that hides the field m_mark_C. The field keeps its own
-            // empty initializer, so assigning here has no effect on it.
-            Rectangle m_mark_C = new Rectangle(0, 0, 0, 0);
             m_pointStart_Hor = new Point();
             m_pointEnd_Hor = new Point();
             m_pointStart_Vert = new Point();
@@ -429,14 +426,14 @@ namespace FootScanner
             // Throws if cb_state has no selection: the cast of a null SelectedItem gives null and
             // reading ID fails. fill_State must therefore run first, so the state list already
             // holds its "Select" entry.
-            var ctity = clsCity.GetList.FindAll(c => c.StateID == ((clsState)cb_state.SelectedItem).ID);
-            clsCity object1 = new clsCity();
-            object1.ID = 0;
-            object1.CityName = "Select";
+            var cities = clsCity.GetList.FindAll(c => c.StateID == ((clsState)cb_state.SelectedItem).ID);
+            clsCity placeholder = new clsCity();
+            placeholder.ID = 0;
+            placeholder.CityName = "Select";
             // The "Select" placeholder has ID 0 and always sits at index 0. SelectedIndex 0
             // therefore means "nothing chosen", and real cities must never use ID 0.
-            ctity.Insert(0, object1);
-            cb_City.DataSource = ctity;
+            cities.Insert(0, placeholder);
+            cb_City.DataSource = cities;
             cb_City.DisplayMember = "CityName";
             cb_City.ValueMember = "ID";
 
@@ -447,12 +444,12 @@ namespace FootScanner
             // Depends on fill_Country having bound cb_country, so this runs against the "Select"
             // country (ID 0) at startup. Only states whose CountryID is 0 match, which leaves just
             // the placeholder unless the data holds such states.
-            var sta = clsState.GetList.FindAll(c => c.CountryID == ((clsCountry)cb_country.SelectedItem).ID);
-            clsState object1 = new clsState();
-            object1.ID = 0;
-            object1.StateName = "Select";
-            sta.Insert(0, object1);
-            cb_state.DataSource = sta;
+            var states = clsState.GetList.FindAll(c => c.CountryID == ((clsCountry)cb_country.SelectedItem).ID);
+            clsState placeholder = new clsState();
+            placeholder.ID = 0;
+            placeholder.StateName = "Select";
+            states.Insert(0, placeholder);
+            cb_state.DataSource = states;
             // The display member is matched by name against clsState's StateName property. The
             // casing differs from StateName, which WinForms binding may or may not resolve.
             cb_state.DisplayMember = "stateName";
@@ -462,15 +459,14 @@ namespace FootScanner
 
         private void fill_Country()
         {
-            // This is the shared list returned by clsCountry.GetList, not a copy from FindAll as
-            // in the state and city fills. Insert(0, ...) changes that list, so calling this again
-            // adds a second "Select" entry.
-            var sta = clsCountry.GetList;
-            clsCountry object1 = new clsCountry();
-            object1.ID = 0;
-            object1.CountryName = "Select";
-            sta.Insert(0, object1);
-            cb_country.DataSource = sta;
+            // clsCountry.GetList reads the table into a new list on each call, so the "Select"
+            // entry goes into this copy only.
+            var countries = clsCountry.GetList;
+            clsCountry placeholder = new clsCountry();
+            placeholder.ID = 0;
+            placeholder.CountryName = "Select";
+            countries.Insert(0, placeholder);
+            cb_country.DataSource = countries;
             cb_country.DisplayMember = "CountryName";
             cb_country.ValueMember = "ID";
             cb_country.Text = "Select";
