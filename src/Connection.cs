@@ -58,14 +58,13 @@ class Connection
         {
             con = openconnection();
             SqlCeCommand cmd = new SqlCeCommand(sql, con);
-            int i = cmd.ExecuteNonQuery();
+            cmd.ExecuteNonQuery();
 
             con.Close();
         }
         catch (Exception ex)
         {
             writelogs(ex.Message);
-            string str = ex.Message;
             con.Close();
         }
     }
@@ -103,8 +102,7 @@ class Connection
     public DataTable GetdbSchena()
     {
         con = openconnection();
-        DataTable mtable = new DataTable();
-        mtable = con.GetSchema("tables");
+        DataTable mtable = con.GetSchema("tables");
         con.Close();
         return mtable;
 
@@ -130,9 +128,8 @@ class Connection
            
             con.Close();
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            string str = ex.Message;
             con.Close();
         }
         return results;
@@ -142,7 +139,6 @@ class Connection
     public void executecommand()
     {
         con = openconnection();
-        SqlCeCommand cmd = con.CreateCommand();
         dt = con.GetSchema("tables");
         con.Close();
     }
@@ -169,14 +165,14 @@ class Connection
    
     public int executeScalar(string Query) 
     {
-        SqlCeCommand rd;
+        SqlCeCommand cmd;
         con = openconnection();
-        rd = new SqlCeCommand(Query, con);
+        cmd = new SqlCeCommand(Query, con);
         // This cast throws unless the query returns an Int32 scalar; a null result also throws.
         // Either way the connection is closed again.
         try
         {
-            int result = (int)rd.ExecuteScalar();
+            int result = (int)cmd.ExecuteScalar();
             return result;
         }
         finally

@@ -41,7 +41,7 @@ namespace Fentetec
                 // The first entry creates conn.txt; later ones are added to its end.
                 File.AppendAllText(AppDomain.CurrentDomain.BaseDirectory + "/conn.txt", "\n" + log);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }

@@ -72,11 +72,6 @@ namespace System.Data.SqlServerCe
             Close();
         }
 
-        public SqlCeCommand CreateCommand()
-        {
-            return new SqlCeCommand("", this);
-        }
-
         /// <summary>
         /// Only the "tables" collection: one row per user table, in TABLE_NAME.
         /// </summary>
