@@ -293,7 +293,7 @@ namespace CyveLix
                 {
                     _StateName = dr.Field<string>("StateName"),
                     _CountryCode = dr.Field<string>("CountryCode"),
-                    _CountryID = Convert.ToInt64(dr.Field<long>("CountryID")),
+                    _CountryID = dr.Field<long>("CountryID"),
                     _StateCode = dr.Field<string>("StateCode"),
                     _ID = dr.Field<long>("id"),
                 }).ToList();

@@ -296,7 +296,7 @@ namespace CyveLix
                 ID = Convert.ToInt64(dt.Rows[0][0]);
 
 
-            return ID + 1; ;
+            return ID + 1;
         }
 
         /// <summary>
@@ -391,7 +391,7 @@ namespace CyveLix
         public void delete_Data()
         {
             connection con = new connection();
-            string sql = "DELETE FROM tblScans where id=" + _ID + "";
+            string sql = "DELETE FROM tblScans where id=" + _ID;
             con.Execute(sql);
         }
 

@@ -18,9 +18,7 @@ namespace FootScanner
                     // A browser-style user-agent header is sent with the request.
                     wc.Headers.Add("user-agent", "Mozilla/5.0 (Windows NT 10.0; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/51.0.2704.103 Safari/537.36");
 
-                    var dl = wc.DownloadString(apiurl);
-
-                    return dl;
+                    return wc.DownloadString(apiurl);
                 }
             }
             catch (Exception)
@@ -38,14 +36,12 @@ namespace FootScanner
         {
             using (WebClient wc = new WebClient())
             {
-                string json = data;
                 wc.Headers.Add("user-agent", "Mozilla/5.0 (Windows NT 10.0; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/51.0.2704.103 Safari/537.36");
 
                 wc.Encoding = Encoding.UTF8;
                 wc.Headers.Add("Content-Type", "application/json");
 
-                string dl = wc.UploadString(apiurl, "POST", json);
-                return dl;
+                return wc.UploadString(apiurl, "POST", data);
             }
         }
     }
